@@ -298,9 +298,9 @@ public class PauseRCS : MonoBehaviour {
     	FinishPanel.gameObject.SetActive(false);
 		
 		if (RadioMR) {
-			// Inside the null check, the assigned source is swapped for the RadioManager's source
+			// Inside the null check, the assigned source is swapped for the MusicManagerS's source
 			// found in the scene.
-			RadioMR = FindObjectOfType<RadioManager>().audio;
+			RadioMR = FindObjectOfType<MusicManagerS>().audio;
 			
 		}
 		

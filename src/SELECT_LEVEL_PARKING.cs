@@ -21,9 +21,8 @@ public class SELECT_LEVEL_PARKING : MonoBehaviour {
 			PlayerPrefs.SetInt("LEVEL_PARKING1", 0);//Открываем первый уровень
 		}
 
-		// Missing key defaults to 0 here, so every parking level without a saved value counts as
-		// open.
-		CLOSED = PlayerPrefs.GetInt("LEVEL_PARKING" + ID ,0);
+		// Missing key defaults to 1, so a parking level never unlocked reads as closed.
+		CLOSED = PlayerPrefs.GetInt("LEVEL_PARKING" + ID ,1);
 		
 		
 		

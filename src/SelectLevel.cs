@@ -52,7 +52,7 @@ public class SelectLevel : MonoBehaviour {
   
 		
 				// GAME_ID is stored one above the scene index that is loaded.
-				Menu_RCS.GAME_ID = ID + 1;
+				Menu_TDN.GAME_ID = ID + 1;
 				Application.LoadLevel (ID);
 			
 			

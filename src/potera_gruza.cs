@@ -19,7 +19,7 @@ public class potera_gruza : MonoBehaviour
 			float dist = Vector3.Distance(cars[0].position, transform.position);
 			if (dist > Distance_gruz &  CarControllerV2.Speed > 0)
 			{
-				
+				PauseRCS.GameOver = 1;
 				return;
 			}
 		}
