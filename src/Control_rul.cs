@@ -24,14 +24,14 @@ gradus_rul = Rul.transform.localEulerAngles.z;
 
 
 // Holding A sets Vlevo and turns the wheel model at Speed_rotate degrees per second. Otherwise it
-// turns back the other way.
+// turns back the other way until it is centred (a left turn reads as over 180 degrees).
 if (Input.GetKey (KeyCode.A)) {
 	Vlevo = 1;
 	Rul.transform.Rotate (0f, 0f, -Speed_rotate * Time.deltaTime);
 	
 } else {
 	Vlevo = 0;
-	if (Rul.transform.eulerAngles.z >= 0)
+	if (gradus_rul > 180)
 	{
 	Rul.transform.Rotate (0f, 0f, Speed_rotate * Time.deltaTime);
 	}

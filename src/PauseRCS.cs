@@ -84,6 +84,7 @@ public class PauseRCS : MonoBehaviour {
 
 			}
 
+			Rshowint = 0;
 			PlayerPrefs.SetInt("ReShow", 0);
 			PlayerPrefs.Save ();
 		}
@@ -339,15 +340,16 @@ public class PauseRCS : MonoBehaviour {
 		
 		
 		
-		if (PauseGame == 0) {
+		if (PauseGame == 0 && StartPanelMode == 0) {
      
 
 			
-    // Clearing the other flag and returning stops both end screens and stops repeat coroutines on
-    // later frames.
+    // Clearing the other flag and returning stops both end screens; StartPanelMode stops repeat
+    // coroutines on later frames until the game is paused again.
     if (GameOver == 1) {
 			
 			FinishLevel = 0;
+			StartPanelMode = 1;
 		
 	    PauseGame = 0;
 		
@@ -364,6 +366,7 @@ public class PauseRCS : MonoBehaviour {
 	    else if (FinishLevel == 1) {
 			
 			GameOver = 0;
+			StartPanelMode = 1;
 		
 	    PauseGame = 0;
 		
@@ -676,6 +679,7 @@ public class PauseRCS : MonoBehaviour {
 		
 		if (PauseGame == 1) {
             System.GC.Collect();
+			StartPanelMode = 0;
 			Time.timeScale = 0.0f;
 			PausePanel.gameObject.SetActive(true);
 			GameButtonsPanel.gameObject.SetActive(false);

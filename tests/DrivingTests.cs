@@ -183,6 +183,10 @@ public class DrivingTests : SceneTest {
 		Input.held.Clear();
 		Host.Play(1);
 		Assert.Equal(0, Control_rul.Vpravo);
+		// Released, the wheel turns back to the centre and stays there.
+		Host.Play(30);
+		float z = steering.Rul.transform.localEulerAngles.z;
+		Assert.InRange(z > 180 ? z - 360 : z, -0.01f, 2.01f);
 	}
 
 	[Fact]

@@ -89,6 +89,19 @@ public class LevelTests : SceneTest {
 		Assert.False(pause.GameButtonsPanel.gameObject.activeSelf || pause.Hud_Control.activeSelf);
 		Assert.Equal(0, Time.timeScale);
 
+		// Paused and resumed on the panel, the game runs again until the panel comes back 2 s later.
+		Input.held.Add(KeyCode.Escape);
+		Host.Play(1);
+		Input.held.Clear();
+		Host.Play(1);
+		Input.held.Add(KeyCode.Escape);
+		Host.Play(1);
+		Input.held.Clear();
+		Host.Play(10);
+		Assert.Equal(1, Time.timeScale);
+		Host.Play(150);
+		Assert.Equal(0, Time.timeScale);
+
 		pause.RestartLevel();
 		Assert.Equal(3, Application.levelAsked);
 		Assert.Equal(1, PlayerPrefs.GetInt("ReShow"));
