@@ -15,9 +15,9 @@ void Update () {
 /// <summary>
 /// Any collision with an object tagged "Ograda" fails the level. Other hits are ignored.
 /// </summary>
-void OnCollisionEnter (Collision trigerrrr)
+void OnCollisionEnter (Collision collision)
 {
-if(trigerrrr.gameObject.CompareTag("Ograda"))
+if(collision.gameObject.CompareTag("Ograda"))
 {
 PauseRCS.GameOver = 1;
 }

@@ -30,10 +30,10 @@ void LateUpdate () {
 
 }	
 
-void OnTriggerEnter (Collider trigerrrr)
+void OnTriggerEnter (Collider other)
 {
 
-if(trigerrrr.gameObject.name == "Koleso1"){
+if(other.gameObject.name == "Koleso1"){
 DirtON = 1;
 
 // Dust starts on entry only at speed 1 or more.
@@ -45,7 +45,7 @@ PS[0].Play();
 }
 
 
-else if(trigerrrr.gameObject.name == "Koleso2"){
+else if(other.gameObject.name == "Koleso2"){
 DirtON2 = 1;
 
 
@@ -55,7 +55,7 @@ PS[1].Play();
 		}
 }
 
-else if(trigerrrr.gameObject.name == "Koleso3"){
+else if(other.gameObject.name == "Koleso3"){
 DirtON3 =  1;
 
 if (CarControllerV2.Speed >= 1)
@@ -65,7 +65,7 @@ PS[4].Play();
 		}
 }
 
-else if(trigerrrr.gameObject.name == "Koleso4"){
+else if(other.gameObject.name == "Koleso4"){
 DirtON4 =  1;
 
 if (CarControllerV2.Speed >= 1)
@@ -77,10 +77,10 @@ PS[5].Play();
 }
 
 
-void OnTriggerStay (Collider trigerrrr)
+void OnTriggerStay (Collider other)
 {
 
-if(trigerrrr.gameObject.name == "Koleso1"){
+if(other.gameObject.name == "Koleso1"){
 
 // While the wheel stays inside at speed 2 or less, Play is called again every physics step.
 if (CarControllerV2.Speed <= 2)
@@ -89,7 +89,7 @@ PS[0].Play();
 		}
 }
 
-else if(trigerrrr.gameObject.name == "Koleso2"){
+else if(other.gameObject.name == "Koleso2"){
 
 if (CarControllerV2.Speed <= 2)
 		{
@@ -97,7 +97,7 @@ PS[1].Play();
 		}
 }
 
-else if(trigerrrr.gameObject.name == "Koleso3"){
+else if(other.gameObject.name == "Koleso3"){
 
 if (CarControllerV2.Speed <= 2)
 		{
@@ -106,7 +106,7 @@ PS[4].Play();
 		}
 }
 
-else if(trigerrrr.gameObject.name == "Koleso4"){
+else if(other.gameObject.name == "Koleso4"){
 
 if (CarControllerV2.Speed <= 2)
 		{
@@ -128,27 +128,27 @@ PS[5].Play();
 /// <summary>
 /// Leaving the zone clears that wheel's flag and stops its particle systems.
 /// </summary>
-void OnTriggerExit (Collider trigerrrr)
+void OnTriggerExit (Collider other)
 {
 
-if(trigerrrr.gameObject.name == "Koleso1"){
+if(other.gameObject.name == "Koleso1"){
 DirtON = 0;
 PS[0].Stop();
 }
 
 
-else if(trigerrrr.gameObject.name == "Koleso2"){
+else if(other.gameObject.name == "Koleso2"){
 DirtON2 = 0;
 PS[1].Stop();
 }
 
-else if(trigerrrr.gameObject.name == "Koleso3"){
+else if(other.gameObject.name == "Koleso3"){
 DirtON3 =  0;
 PS[2].Stop();
 PS[4].Stop();
 }
 
-else if(trigerrrr.gameObject.name == "Koleso4"){
+else if(other.gameObject.name == "Koleso4"){
 DirtON4 =  0;
 PS[3].Stop();
 PS[5].Stop();

@@ -13,12 +13,12 @@ void Update () {
 
 }
 
-void OnTriggerStay (Collider trigerrrr)
+void OnTriggerStay (Collider other)
 {
 
 // The collider must be named exactly "TrigerFinish". The level finishes once the car is nearly
 // stopped inside it.
-if(trigerrrr.gameObject.name =="TrigerFinish" & CarControllerV2.Speed <= .1f){
+if(other.gameObject.name =="TrigerFinish" & CarControllerV2.Speed <= .1f){
 Finish_object.SetActive(false);
 PauseRCS.FinishLevel = 1;
 }

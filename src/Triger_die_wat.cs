@@ -20,11 +20,11 @@ public class Triger_die_wat : MonoBehaviour {
 	void Update () 
 	{
 	}
-	void OnTriggerEnter (Collider trigerrrr) 
+	void OnTriggerEnter (Collider other) 
 	{
 		 // Wheel Koleso1 entering this trigger ends the run: the shadow is hidden, the camera
 		 // stops following and the game-over flag is set.
-		 if (trigerrrr.gameObject.name == "Koleso1")
+		 if (other.gameObject.name == "Koleso1")
 			{
 				if ( ShadowProjector )
                 {
@@ -33,7 +33,7 @@ public class Triger_die_wat : MonoBehaviour {
 				ScriptCamera.enabled = false;
 				PauseRCS.GameOver = 1;
 			}	
-		if (trigerrrr.gameObject.name == "ColiderW" )
+		if (other.gameObject.name == "ColiderW" )
 		{
 				if ( PS )
    		     {

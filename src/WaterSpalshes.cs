@@ -28,10 +28,10 @@ void LateUpdate ()
 	        /// <summary>
 	        /// On entry, spray only starts at speed 1 or more.
 	        /// </summary>
-	        void OnTriggerEnter (Collider trigerrrr) 
+	        void OnTriggerEnter (Collider other) 
 		{
 	
-			if (trigerrrr.gameObject.name == "Koleso1" ) 
+			if (other.gameObject.name == "Koleso1" ) 
 			{
 				WaterON = 1;
 				if (CarControllerV2.Speed >= 1f)
@@ -40,7 +40,7 @@ void LateUpdate ()
 				}
 				
 			}
-			else if (trigerrrr.gameObject.name == "Koleso2"  ) 
+			else if (other.gameObject.name == "Koleso2"  ) 
 			{
 				WaterON2 = 1;
 				if (CarControllerV2.Speed >= 1f)
@@ -49,7 +49,7 @@ void LateUpdate ()
 				}
 				
 			}
-			else if (trigerrrr.gameObject.name == "Koleso3"  ) 
+			else if (other.gameObject.name == "Koleso3"  ) 
 			{
 				WaterON3 = 1;
 				if (CarControllerV2.Speed >= 1f)
@@ -59,7 +59,7 @@ void LateUpdate ()
 				}
 
 			}
-			else if (trigerrrr.gameObject.name == "Koleso4" ) 
+			else if (other.gameObject.name == "Koleso4" ) 
 			{
 				WaterON4 = 1;
 				if (CarControllerV2.Speed >= 1f)
@@ -77,10 +77,10 @@ void LateUpdate ()
 	/// While a wheel stays in the water, spray plays only at speed 2 or less, so entry and stay
 	/// both fire between 1 and 2.
 	/// </summary>
-	void OnTriggerStay (Collider trigerrrr) 
+	void OnTriggerStay (Collider other) 
 	{
 	
-		if (trigerrrr.gameObject.name == "Koleso1") 	
+		if (other.gameObject.name == "Koleso1") 	
 		{
 			if (CarControllerV2.Speed <= 2f )
 			{
@@ -88,7 +88,7 @@ void LateUpdate ()
 			PS[0].Play();
 			}
 		}
-		else if (trigerrrr.gameObject.name == "Koleso2"  ) 
+		else if (other.gameObject.name == "Koleso2"  ) 
 		{
 			if (CarControllerV2.Speed <= 2f )
 			{
@@ -97,7 +97,7 @@ void LateUpdate ()
 			}
 
 		}
-		else if (trigerrrr.gameObject.name == "Koleso3") 
+		else if (other.gameObject.name == "Koleso3") 
 		{
 			if (CarControllerV2.Speed <= 2f )
 			{
@@ -106,7 +106,7 @@ void LateUpdate ()
 			PS[4].Play();
 			}
 		}
-		else if (trigerrrr.gameObject.name == "Koleso4" ) 
+		else if (other.gameObject.name == "Koleso4" ) 
 		{
 			if (CarControllerV2.Speed <= 2f )
 			{
@@ -120,29 +120,29 @@ void LateUpdate ()
 	/// <summary>
 	/// Leaving always clears the flag and stops that wheel's sprays, whatever the speed.
 	/// </summary>
-	void OnTriggerExit (Collider trigerrrr) 
+	void OnTriggerExit (Collider other) 
 	{
 		
-		 if (trigerrrr.gameObject.name == "Koleso1") 
+		 if (other.gameObject.name == "Koleso1") 
 		{
 			WaterON = 0;
 			PS[0].Stop();
 
 		}
-		else if (trigerrrr.gameObject.name == "Koleso2" )  
+		else if (other.gameObject.name == "Koleso2" )  
 		{
 			WaterON2 = 0;
 			PS[1].Stop();
 	
 		}
-		else if (trigerrrr.gameObject.name == "Koleso3" ) 
+		else if (other.gameObject.name == "Koleso3" ) 
 		{
 			WaterON3 = 0;
 			PS[2].Stop();
 			PS[4].Stop();
 	
 		}
-		else if (trigerrrr.gameObject.name == "Koleso4" ) 
+		else if (other.gameObject.name == "Koleso4" ) 
 		{
             WaterON4 = 0;
 			PS[3].Stop();
