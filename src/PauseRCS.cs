@@ -641,12 +641,12 @@ public class PauseRCS : MonoBehaviour {
 	}
 	
 	void ChangePanel2(CanvasGroup oldPanel , CanvasGroup newPanel) {
-		StartCoroutine(ChangingPanelss (oldPanel , newPanel));
+		StartCoroutine(ChangingPanels (oldPanel , newPanel));
 	}
 	
 	
 	
-	IEnumerator  ChangingPanelss (CanvasGroup oldPanel , CanvasGroup newPanel) {
+	IEnumerator  ChangingPanels (CanvasGroup oldPanel , CanvasGroup newPanel) {
 		oldPanel.blocksRaycasts = false;
 		oldPanel.GetComponent<Animation>().Play("hide_panel");
 		
