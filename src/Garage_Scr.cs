@@ -81,7 +81,6 @@ Select_car = PlayerPrefs.GetInt("SelectCar", Select_car);
 	
 
 	public void SelectCarsModel () {
-	Select_car = Select_car;
     // Stores the choice under "SelectCar" and writes it to disk immediately.
     PlayerPrefs.SetInt("SelectCar", Select_car);
 	PlayerPrefs.Save();

@@ -81,7 +81,7 @@ public class MODE_CAMERA : MonoBehaviour {
 	
 	
 	void PlaySound_click_button () {
-		AudioSource.PlayClipAtPoint (Click_sound, new Vector3 (camera.transform.position.x, camera.transform.position.y, camera.transform.position.z));
+		AudioSource.PlayClipAtPoint (Click_sound, camera.position);
 		
 		
 		}
